@@ -25,6 +25,15 @@ namespace Bralerio.Shared.VMGold.VMPLife
     }
 
     /// <summary>
+    /// License Type Enum
+    /// </summary>
+    public enum LicenseType : byte
+    {
+        Admin = 1,
+        NodeSer = 2,
+    }
+
+    /// <summary>
     /// Drill Down Type Enum
     /// </summary>
     public enum DrillDownType : byte
