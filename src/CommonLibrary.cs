@@ -58,9 +58,9 @@ namespace Bralerio.Shared.VMGold.VMPLife
                 // Shell folder id for the all-users Documents folder, passed as nFolder.
                 const int CSIDL_COMMON_DOCUMENTS = 0x2e;
 
-                // Receives the path that SHGetFolderPath writes, and the method returns whatever
-                // text ends up in it.
-                System.Text.StringBuilder path = new System.Text.StringBuilder();
+                // Receives the path that SHGetFolderPath writes, up to MAX_PATH (260) characters,
+                // and the method returns whatever text ends up in it.
+                System.Text.StringBuilder path = new System.Text.StringBuilder(260);
 
                 //required System.Runtime.InteropServices
                 SHGetFolderPath(IntPtr.Zero, CSIDL_COMMON_DOCUMENTS, IntPtr.Zero, 0, path);
