@@ -1,6 +1,7 @@
 /*
- * Offers two network helpers that never throw to the caller. One pings a fixed public host as a
- * connectivity check; the other downloads a URL's response as a string.
+ * Offers two network helpers that never throw to the caller. One pings the host in the InternetHost
+ * setting, else a fixed public host, as a connectivity check; the other downloads a URL's response
+ * as a string.
  */
 using System.Net.NetworkInformation;
 using System.Net;
@@ -16,7 +17,7 @@ namespace Bralerio.Shared.VMGold.VMPLife
         public static bool IsConnectedToInternet()
         {
             bool connected = false;
-            string host = "www.google.co.in";
+            string host = System.Configuration.ConfigurationManager.AppSettings["InternetHost"] ?? "www.google.co.in";
             Ping p = new Ping();
             try
             {
