@@ -108,6 +108,11 @@ namespace Bralerio.Shared.VMGold.VMPLife.Tests
 
                 DataTable records = xmlLogFile.ReadLogfileXml(path).Tables["LogInfo"];
                 Assert.Equal(2, records.Rows.Count);
+                // The new file's byte order mark is left out of the document.
+                using (StreamReader reader = new StreamReader(new XmlLogfileStream(path)))
+                {
+                    Assert.StartsWith("<UsageLog><LogInfo><Time>", reader.ReadToEnd(), StringComparison.Ordinal);
+                }
                 Assert.Equal("second", records.Rows[1]["Note"]);
                 DateTime.ParseExact(records.Rows[0]["Time"].ToString(), "dd/MMM/yyyy HH:mm:ss", CultureInfo.CurrentCulture);
             }
