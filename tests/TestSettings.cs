@@ -55,7 +55,7 @@ namespace Bralerio.Shared.VMGold.VMPLife.Tests
             Configuration configuration;
             object configSystem;
 
-            if (ConfigurationManager.AppSettings == null) throw new InvalidOperationException("No configuration");
+            ConfigurationManager.GetSection("appSettings"); // loads the configuration on first use
             configSystem = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
             configuration = (Configuration)configSystem.GetType().GetProperty("Configuration", BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(configSystem);
             configuration.AppSettings.Settings.Remove(key);

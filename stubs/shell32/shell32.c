@@ -7,6 +7,7 @@
  */
 #include <stdio.h>
 #include <stdlib.h>
+#include <string.h>
 
 #define CSIDL_COMMON_DOCUMENTS 0x2e
 #define MAX_PATH 260
@@ -16,16 +17,12 @@
 int SHGetFolderPath(void *hwndOwner, int nFolder, void *hToken, unsigned int dwFlags, char *pszPath)
 {
     const char *publicFolder = getenv("PUBLIC");
-    char path[MAX_PATH];
-    int length;
 
     if (nFolder != CSIDL_COMMON_DOCUMENTS || publicFolder == NULL || pszPath == NULL)
         return E_FAIL;
-
-    length = snprintf(path, sizeof path, "%s/Documents", publicFolder);
-    if (length < 0 || length >= MAX_PATH)
+    if (strlen(publicFolder) + sizeof "/Documents" > MAX_PATH)
         return E_FAIL;
 
-    snprintf(pszPath, MAX_PATH, "%s", path);
+    sprintf(pszPath, "%s/Documents", publicFolder);
     return S_OK;
 }
