@@ -61,8 +61,12 @@ namespace Bralerio.Shared.VMGold.VMPLife
 
                 // An argument that is not a recordset fails this cast with InvalidCastException.
                 ADODB.Recordset toConvert = (ADODB.Recordset)toConvertObject;
-                toConvert.MoveFirst();
-                convertor.Fill(returnTable, toConvert);
+                // As in the overload above, an empty recordset gives a table with no columns or rows.
+                if (!toConvert.EOF || !toConvert.BOF)
+                {
+                    toConvert.MoveFirst();
+                    convertor.Fill(returnTable, toConvert);
+                }
                 
 
                 return returnTable;

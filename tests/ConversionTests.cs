@@ -39,6 +39,7 @@ namespace Bralerio.Shared.VMGold.VMPLife.Tests
             DataTable table = Conversion.ConvertRecordSet2DataTable(empty);
             Assert.Empty(table.Columns);
             Assert.Empty(table.Rows);
+            Assert.Empty(Conversion.ConvertRecordSet2DataTable((object)empty).Rows);
 
             Assert.Null(Conversion.ConvertRecordSet2DataTable((Recordset)null));
             Assert.Null(Conversion.ConvertRecordSet2DataTable((object)null));
