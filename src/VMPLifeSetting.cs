@@ -127,6 +127,11 @@ namespace Bralerio.Shared.VMGold.VMPLife
 				{
 					xmlDoc.Load(ConfigSettings.configFilePath);
 				}
+				else
+				{
+					// A missing file starts as an empty configuration, so settings read empty and new keys can be added.
+					xmlDoc.LoadXml("<configuration><appSettings/></configuration>");
+				}
 			}
 			catch{throw;}
 		}

@@ -30,5 +30,25 @@ namespace Bralerio.Shared.VMGold.VMPLife.Tests
             Assert.Equal("MagicApps2", saved.SelectSingleNode("/configuration/appSettings/add[@key='ApplicationFolder']/@value").Value);
             Assert.Equal("2026-12-01", saved.SelectSingleNode("/configuration/appSettings/add[@key='LastBackup']/@value").Value);
         }
+
+        [Fact]
+        public void AMissingConfigFileReadsEmptyAndTakesNewKeys()
+        {
+            string emptyFolder = Path.Combine(TestSettings.AppFolder, "NoConfig");
+            Directory.CreateDirectory(emptyFolder);
+            TestSettings.Set("ApplicationFolder", emptyFolder);
+            try
+            {
+                typeof(ConfigSettings).TypeInitializer.Invoke(null, null);
+                Assert.Equal("", ConfigSettings.GetValue("ApplicationFolder"));
+                Assert.True(ConfigSettings.SetValue("LastBackup", "2026-12-01", true));
+                Assert.Equal("2026-12-01", ConfigSettings.GetValue("LastBackup"));
+            }
+            finally
+            {
+                TestSettings.Reset();
+                typeof(ConfigSettings).TypeInitializer.Invoke(null, null);
+            }
+        }
     }
 }
