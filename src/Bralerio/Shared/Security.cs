@@ -361,7 +361,7 @@ namespace Bralerio.Shared
             try
             {
                 streamInput = OpenFile(fileNameInput, FileMode.Open, FileAccess.Read);
-                streamOutput = OpenFile(fileNameOutput, FileMode.OpenOrCreate, FileAccess.Write);
+                streamOutput = OpenFile(fileNameOutput, FileMode.Create, FileAccess.Write);
 
                 memStream = EncryptStream256(strKey, streamInput);
 
@@ -388,7 +388,7 @@ namespace Bralerio.Shared
             try
             {
                 streamInput = OpenFile(fileNameInput, FileMode.Open, FileAccess.Read);
-                streamOutput = OpenFile(fileNameOutput, FileMode.OpenOrCreate, FileAccess.Write);
+                streamOutput = OpenFile(fileNameOutput, FileMode.Create, FileAccess.Write);
 
                 memStream = DecryptStream256(strKey, streamInput);
 
