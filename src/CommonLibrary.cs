@@ -489,6 +489,8 @@ namespace Bralerio.Shared.VMGold.VMPLife
             }
             finally
             {
+                // Quits the hidden Word instance, which also closes a document that an error left open.
+                if (word != null) ((Microsoft.Office.Interop.Word._Application)word).Quit(ref missing, ref missing, ref missing);
                 word = null;
                 doc = null;
                 activeDoc = null;

@@ -10,7 +10,12 @@ using DocumentFormat.OpenXml.Wordprocessing;
 
 namespace Microsoft.Office.Interop.Word
 {
-    public class Application
+    public interface _Application
+    {
+        void Quit(ref object SaveChanges, ref object OriginalFormat, ref object RouteDocument);
+    }
+
+    public class Application : _Application
     {
         private readonly Documents documents;
 
@@ -25,6 +30,11 @@ namespace Microsoft.Office.Interop.Word
         }
 
         public Document ActiveDocument { get; internal set; }
+
+        // Runs no Word process and holds no open document, so nothing is left to end.
+        public void Quit(ref object SaveChanges, ref object OriginalFormat, ref object RouteDocument)
+        {
+        }
     }
 
     public class Documents
