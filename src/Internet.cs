@@ -38,6 +38,10 @@ namespace Bralerio.Shared.VMGold.VMPLife
                 // Exceptions, for example when the host name can't be resolved, also count as not
                 // connected.
                 return false;
+            }
+            finally
+            {
+                p.Dispose();
             }           
         }
 
