@@ -92,7 +92,7 @@ namespace Bralerio.Shared.VMGold.VMPLife
             {
                 objSecurity = new Security();
                 appMode = System.Configuration.ConfigurationSettings.AppSettings["ApplicationMode"];
-                if (appMode != "")
+                if (!string.IsNullOrEmpty(appMode))
                 {
                     appMode = objSecurity.Decrypt256("<encryption-key>", appMode);
                 }

@@ -19,7 +19,7 @@ namespace Bralerio.Shared.VMGold.VMPLife.Tests
         [InlineData(LicenseType.NodeSer, "Standalone", false)]
         public void FolderPathsComeFromTheServerFolderOnAnAdminOrNodeServer(LicenseType licenseType, string applicationMode, bool fromServer)
         {
-            // An Admin licence never reads ApplicationMode: with no such key, reading it would throw.
+            // An Admin licence never reads ApplicationMode.
             TestSettings.Set("ApplicationMode", applicationMode == null ? null : TestSettings.Encrypt(applicationMode));
             string folder = fromServer ? TestSettings.AppFolder + "\\Server" : TestSettings.AppFolder;
 
