@@ -167,7 +167,6 @@ namespace Bralerio.Shared.VMGold.VMPLife
         {
             string strData = "";
             string sPassword = "";
-            string configFilePath = "";
             Security objSecurity=null;
             string ConfigFilePath = "";
             DataView dConfigView = null;

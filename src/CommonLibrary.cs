@@ -539,7 +539,6 @@ namespace Bralerio.Shared.VMGold.VMPLife
         {
             string logFileName = string.Empty;
             string relativeFilePath = string.Empty;
-            string sFolderName = string.Empty;
 
             // Obtains an isolated store for Domain, Assembly, and User evidence.
             IsolatedStorageFile isoStore = null;
@@ -569,9 +568,9 @@ namespace Bralerio.Shared.VMGold.VMPLife
                 {
 
                     XmlLogFile usageLogFile = new XmlLogFile(null);
-                    // The existing contents are read through the same stream before the new record
-                    // is written to it.
-                    DataSet logInfo = usageLogFile.ReadLogfileXml(isoStream);
+                    // The existing contents are read through the same stream, which leaves it at its
+                    // end, where the new record is written.
+                    usageLogFile.ReadLogfileXml(isoStream);
 
                     // WriteLogInfo disposes its StreamWriter, which also closes isoStream, so
                     // nothing may use the stream after this call. The using block's own dispose

@@ -16,7 +16,6 @@ namespace Bralerio.Shared.VMGold.VMPLife
         /// <returns></returns>
         public static bool IsConnectedToInternet()
         {
-            bool connected = false;
             string host = System.Configuration.ConfigurationManager.AppSettings["InternetHost"] ?? "www.google.co.in";
             Ping p = new Ping();
             try
@@ -30,7 +29,7 @@ namespace Bralerio.Shared.VMGold.VMPLife
                 }
                 else
                 {
-                    return connected;
+                    return false;
                 }
             }
             catch

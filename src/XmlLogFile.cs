@@ -94,11 +94,9 @@ namespace Bralerio.Shared.VMGold.VMPLife
 
                 //loop through and write each entry
                 string valueCollected;
-                bool getVal;
                 foreach (string key in logInfo.Keys)
                 {
-                    valueCollected = null;
-                    getVal = logInfo.TryGetValue(key, out valueCollected);
+                    logInfo.TryGetValue(key, out valueCollected);
                     // Keys become element names and values become their text, so each key has to
                     // be usable as an XML element name. A null value is written as an empty
                     // element.
@@ -144,11 +142,9 @@ namespace Bralerio.Shared.VMGold.VMPLife
 
                 //loop through and write each entry
                 string valueCollected;
-                bool getVal;
                 foreach (string key in logInfo.Keys)
                 {
-                    valueCollected = null;
-                    getVal = logInfo.TryGetValue(key, out valueCollected);
+                    logInfo.TryGetValue(key, out valueCollected);
                     xmlWriter.WriteElementString(key, valueCollected);
                 }
 
