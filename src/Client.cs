@@ -223,11 +223,11 @@ namespace Bralerio.Shared.VMGold.VMPLife
                 sPassword = dConfigView[nPos]["Password"].ToString();
                 if (sPassword == "")
                 {
-                    strData = dsSplit[1].ToString();
+                    strData = dsSplit[1];
                 }
                 else
                 {
-                    strData = dsSplit[1].ToString() + ";Pwd=" + objCryptUtil.Decrypt("<legacy-encryption-key>", sPassword);
+                    strData = dsSplit[1] + ";Pwd=" + objCryptUtil.Decrypt("<legacy-encryption-key>", sPassword);
                 }
                 return strData;
             }
@@ -289,7 +289,7 @@ namespace Bralerio.Shared.VMGold.VMPLife
                     configFilePath = "";
                 }
 
-                if (configFilePath.Trim().ToString() != "")
+                if (configFilePath.Trim() != "")
                 {
                     if (configFilePath.LastIndexOf('\\') == configFilePath.Length - 1)
                     {

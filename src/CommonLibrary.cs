@@ -255,7 +255,7 @@ namespace Bralerio.Shared.VMGold.VMPLife
                 myCustomerCode = usageLogInfo.CustomerCode;
 
                 //store customer code
-                myLogInfo.Add("CustCode", myCryp.Encrypt256(cryptKey, Convert.ToString(myCustomerCode)));
+                myLogInfo.Add("CustCode", myCryp.Encrypt256(cryptKey, myCustomerCode));
 
                 //store Feature Name and Quote number
                 myLogInfo.Add("FeatureName", myCryp.Encrypt256(myCustomerCode, usageLogInfo.FeatureName));
@@ -277,39 +277,39 @@ namespace Bralerio.Shared.VMGold.VMPLife
                 }
                 // Added even when there are no options, as an encrypted empty string, so every
                 // record from this path has a FeatureOptions element.
-                myLogInfo.Add("FeatureOptions", myCryp.Encrypt256(Convert.ToString(myCustomerCode), myfeatureOptionStr));
+                myLogInfo.Add("FeatureOptions", myCryp.Encrypt256(myCustomerCode, myfeatureOptionStr));
 
                 //store what the user did
                 if (usageLogInfo.FeatureAction == UsageLogEvent.SaveRecord)
                 {
                     // Each known event maps to a fixed text. An event outside the seven tested
                     // here adds no FeatureAction entry at all.
-                    myLogInfo.Add("FeatureAction", myCryp.Encrypt256(Convert.ToString(myCustomerCode), "Record Saved"));
+                    myLogInfo.Add("FeatureAction", myCryp.Encrypt256(myCustomerCode, "Record Saved"));
                 }
                 else if (usageLogInfo.FeatureAction == UsageLogEvent.EditRecord)
                 {
-                    myLogInfo.Add("FeatureAction", myCryp.Encrypt256(Convert.ToString(myCustomerCode), "Record Edited"));
+                    myLogInfo.Add("FeatureAction", myCryp.Encrypt256(myCustomerCode, "Record Edited"));
                 }
                 else if (usageLogInfo.FeatureAction == UsageLogEvent.DeleteRecord)
                 {
-                    myLogInfo.Add("FeatureAction", myCryp.Encrypt256(Convert.ToString(myCustomerCode), "Record Deleted"));
+                    myLogInfo.Add("FeatureAction", myCryp.Encrypt256(myCustomerCode, "Record Deleted"));
                 }
                 else if (usageLogInfo.FeatureAction == UsageLogEvent.GenerateReport)
                 {
-                    myLogInfo.Add("FeatureAction", myCryp.Encrypt256(Convert.ToString(myCustomerCode), "Report Generated"));
+                    myLogInfo.Add("FeatureAction", myCryp.Encrypt256(myCustomerCode, "Report Generated"));
                 }
                 else if (usageLogInfo.FeatureAction == UsageLogEvent.SaveAndGenerateReport)
                 {
-                    myLogInfo.Add("FeatureAction", myCryp.Encrypt256(Convert.ToString(myCustomerCode), "Record Saved and Report Generated"));
+                    myLogInfo.Add("FeatureAction", myCryp.Encrypt256(myCustomerCode, "Record Saved and Report Generated"));
                 }
                 else if (usageLogInfo.FeatureAction == UsageLogEvent.EditAndGenerateReport)
                 {
-                    myLogInfo.Add("FeatureAction", myCryp.Encrypt256(Convert.ToString(myCustomerCode), "Record Edited and Report Generated"));
+                    myLogInfo.Add("FeatureAction", myCryp.Encrypt256(myCustomerCode, "Record Edited and Report Generated"));
                 }
                 else if (usageLogInfo.FeatureAction == UsageLogEvent.FeatureAccessed)
                 {
                     // Unlike the user-ID overloads, this text carries a (Login) suffix.
-                    myLogInfo.Add("FeatureAction", myCryp.Encrypt256(Convert.ToString(myCustomerCode), "Feature Accessed (Login)"));
+                    myLogInfo.Add("FeatureAction", myCryp.Encrypt256(myCustomerCode, "Feature Accessed (Login)"));
                 }
 
                 //write logs

@@ -161,7 +161,7 @@ namespace Bralerio.Shared.VMGold.VMPLife
 					
 				if(myNode!=null)
 				{
-					val = myNode.Attributes["value"].Value.ToString();
+					val = myNode.Attributes["value"].Value;
 				}
 			}
 			catch{throw;}
