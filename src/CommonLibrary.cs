@@ -32,8 +32,8 @@ namespace Bralerio.Shared.VMGold.VMPLife
             string strPath = string.Empty;
             try
             {
-                // Delegates to the shell call. The catch blocks throughout this class only
-                // rethrow, so any exception reaches the caller unchanged.
+                // Delegates to the shell call. The catch block only rethrows, so any exception
+                // reaches the caller unchanged.
                 strPath = GetCommonDocumentsFolder();
                 return strPath;
             }
@@ -142,9 +142,9 @@ namespace Bralerio.Shared.VMGold.VMPLife
         }
 
         /// <summary>
-        /// Get OS commond documents folder
+        /// Get OS common application data folder
         /// </summary>
-        /// <returns>Common document path</returns>
+        /// <returns>Common application data path</returns>
         public static string GetOSPublicFolderPath()
         {
             string strPath = string.Empty;
@@ -556,7 +556,7 @@ namespace Bralerio.Shared.VMGold.VMPLife
                 isoStore = IsolatedStorageFile.GetStore(IsolatedStorageScope.User | IsolatedStorageScope.Domain |
                     IsolatedStorageScope.Assembly, null, null);
 
-                //3. CHECK TO SEE IF THE SUBFOLDER EXIST
+                //check to see if the subfolder exists
                 if (!isoStore.DirectoryExists(relativeFilePath)) isoStore.CreateDirectory(relativeFilePath);
 
                 // OpenOrCreate with ReadWrite opens this month's file or creates it empty. The

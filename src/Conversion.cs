@@ -46,7 +46,7 @@ namespace Bralerio.Shared.VMGold.VMPLife
         /// <summary>
         /// Converts ADODB.Recordset to DataTable. Only change is that accepts
         /// param as object (was ADODB.Recordset earlier).
-        /// Converts a recordset object passed as an object passed as an ADODB.Recordset to a DataTable
+        /// Converts an ADODB.Recordset passed as an object to a DataTable
         /// </summary>
         /// <param name="toConvertObject"></param>
         /// <returns></returns>

@@ -20,7 +20,7 @@ namespace Bralerio.Shared.VMGold.VMPLife
     public class XmlLogFile
     {
         /// <summary>
-        /// Assigns the filename - of the web server to this attribute
+        /// The log file that the path-based overloads append to
         /// </summary>
         private string fileName = null;
 
