@@ -12,7 +12,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
-using System.Data;
 using System.Runtime.InteropServices;
 using System.Configuration;
 using System.IO.IsolatedStorage;
